@@ -1,0 +1,11 @@
+/// <summary>
+/// Values count downward, so an unset value is Female, not Unknown.
+/// </summary>
+public enum GoogleGenger { 
+	
+	Unknown = 2,
+	
+	Male = 1,
+	
+	Female = 0
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Requests an interstitial on every enable and scene load, and also on Start when start is set.
+/// </summary>
+public class showintersticial : MonoBehaviour {
+	private int count;
+	public bool start;
+	public bool _time_independent;
+	private float t;
+	private int rate = 2;
+	
+	public float tiempo_intersticial = 20f;
+	// Use this for initialization
+	void Start () {
+		if (start) {
+			Singletone<AdManager>.instance.mostrar_interstitial();
+		}
+	}
+	void OnLevelWasLoaded(){
+		Singletone<AdManager>.instance.mostrar_interstitial();
+	}
+	void OnEnable(){
+		Singletone<AdManager>.instance.mostrar_interstitial();
+	}
+}
