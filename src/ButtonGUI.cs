@@ -249,6 +249,7 @@ public class ButtonGUI : MonoBehaviour {
 					GameManager.getPtr().setRoomName(label.text);
 				}
 			}
+			PhotonNetwork.CreateRoom(GameManager.getPtr().getRoomName());
 			Application.LoadLevel((int)_sceneToChange);
 			break;
 		case Buttons.eJoin:
@@ -278,6 +279,7 @@ public class ButtonGUI : MonoBehaviour {
 			Application.LoadLevel((int)_sceneToChange);
 			break;
 		case Buttons.eMultiplayer:
+			PhotonNetwork.ConnectUsingSettings(GameManager.getPtr().version);
 			Application.LoadLevel((int)_sceneToChange);
 			break;
 		case Buttons.eExit:
@@ -292,6 +294,7 @@ public class ButtonGUI : MonoBehaviour {
 	
 	void PublicarFacebook()
 	{
+		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?quote=" + System.Uri.EscapeDataString(getText()));
 	}
 	
 	void EnviarFacebook()
@@ -300,7 +303,7 @@ public class ButtonGUI : MonoBehaviour {
 	
 	void PublicarTwitter()
 	{
-		
+		Application.OpenURL("https://twitter.com/intent/tweet?text=" + System.Uri.EscapeDataString(getText()));
 	}
 	
 	void EnviarTwitter()

@@ -307,7 +307,7 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 		if(allComplete){
-			_worldUnlocked += 1;
+			_worldUnlocked = Mathf.Max(_worldUnlocked, _worldSelected + 1);
 		}
 	}
 
