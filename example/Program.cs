@@ -24,7 +24,7 @@ public static class Program {
 		Host.runFrame(0.1f);
 		Scenes.press("Button_0101");
 		Host.runFrame(0.1f);
-		Scenes.press("ColoreNext");
+		Scenes.press("eNext");
 		Scenes.press("Play");
 		race();
 		Scenes.press("NextLevel");

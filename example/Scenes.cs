@@ -142,7 +142,7 @@ public static class Scenes {
 		GameObject bike = make("BikeModel");
 		bike.AddComponent<Renderer>();
 		foreach(CambiarColor.Tipo tipo in new[] { CambiarColor.Tipo.eBack, CambiarColor.Tipo.eNext }){
-			CambiarColor arrow = make("Color" + tipo).AddComponent<CambiarColor>();
+			CambiarColor arrow = make(tipo.ToString()).AddComponent<CambiarColor>();
 			arrow.tipo = tipo;
 			arrow.target = bike;
 			arrow.colores = new[] { Color.white, new Color(1, 0, 0), Color.black };

@@ -141,14 +141,14 @@ public class MenuTests : Game {
 	public void colourArrowsShareOneIndexAndWrapBothWays(){
 		load(5);
 		Material paint = get<Renderer>("BikeModel").material;
-		Color[] colores = get<CambiarColor>("ColoreNext").colores;
+		Color[] colores = get<CambiarColor>("eNext").colores;
 		int index = System.Array.IndexOf(colores, paint.color);
 		for(int step = 1; step <= 3; step++){
-			press("ColoreNext");
+			press("eNext");
 			Assert.Equal(colores[(index + step) % 3], paint.color);
 		}
 		for(int step = 1; step <= 3; step++){
-			press("ColoreBack");
+			press("eBack");
 			Assert.Equal(colores[(index + 3 - step) % 3], paint.color);
 		}
 		Assert.Equal(paint.color, manager.getSelectedColor());

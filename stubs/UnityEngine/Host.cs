@@ -1,4 +1,6 @@
 // Stand-in for the Unity player's loop: what the host part calls to register scenes, run frames and start over.
+using System.Collections.Generic;
+
 namespace UnityEngine {
 	public static class Host {
 		/// <summary>
@@ -16,7 +18,7 @@ namespace UnityEngine {
 		public static void runFrame(float seconds, KeyCode keyDown = KeyCode.None) {
 			Time.deltaTime = seconds * Time.timeScale;
 			Input._keyDown = keyDown;
-			System.Collections.Generic.List<MonoBehaviour> scripts = new System.Collections.Generic.List<MonoBehaviour>();
+			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach (GameObject gameObject in GameObject._all.ToArray()) {
 				foreach (Component component in gameObject._components) {
 					if (component is MonoBehaviour) {
