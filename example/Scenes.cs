@@ -205,7 +205,9 @@ public static class Scenes {
 		hud("ToMainMenu", ElementHUD.ElementHud.eToMainMenu, pause);
 		hud("NextLevel", ElementHUD.ElementHud.eNextLevel, panel("VictoryPanel", ElementHUD.ElementHud.ePanelVictory));
 		hud("ContinueFall", ElementHUD.ElementHud.eContinueFall, panel("FallPanel", ElementHUD.ElementHud.ePanelFall));
-		make("Result", panel("OnlinePanel", ElementHUD.ElementHud.eOnline)).AddComponent<UILabel>();
+		GameObject online = panel("OnlinePanel", ElementHUD.ElementHud.eOnline);
+		make("Result", online).AddComponent<UILabel>();
+		hud("OnlineToMainMenu", ElementHUD.ElementHud.eToMainMenu, online);
 		bike("Bike", true, 1001);
 		backKey(GameManager.Scenes.eGame);
 	}

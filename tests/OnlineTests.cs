@@ -73,6 +73,8 @@ public class OnlineTests : Game {
 		Assert.Equal(finishTime, LevelManager.getPtr().getCurrentTime());
 		Scenes.get("Network").SendMessage("YouLose");
 		Assert.Equal("You Lose!", get<UILabel>("Result").text);
+		press("OnlineToMainMenu");
+		Assert.False(PhotonNetwork.connected);
 	}
 
 	[Fact]

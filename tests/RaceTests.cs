@@ -28,7 +28,7 @@ public class RaceTests : Game {
 	}
 
 	[Fact]
-	public void pauseResumeAndRetryFromTheLastCheckpoint(){
+	public void pauseResumeRetryFromTheLastCheckpointAndLeave(){
 		startRace(ButtonGUI.Buttons.eChampionship, 1, 1);
 		pass(1);
 		press("Pause");
@@ -49,6 +49,12 @@ public class RaceTests : Game {
 		Assert.Equal(50f, Scenes.get("Bike").transform.position.x);
 		Assert.Equal(score, LevelManager.getPtr().getCurrentScore());
 		Assert.Equal("Time: 00:15", get<UILabel>("Time").text);
+
+		press("Pause");
+		press("ToMainMenu");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(LevelManager.getPtr() == null);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]

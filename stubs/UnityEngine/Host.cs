@@ -19,7 +19,7 @@ namespace UnityEngine {
 			Time.deltaTime = seconds * Time.timeScale;
 			Input._keyDown = keyDown;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in GameObject._all.ToArray()) {
+			foreach (GameObject gameObject in GameObject._all) {
 				foreach (Component component in gameObject._components) {
 					if (component is MonoBehaviour) {
 						scripts.Add((MonoBehaviour)component);
