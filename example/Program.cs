@@ -18,12 +18,9 @@ public static class Program {
 		Application.LoadLevel((int)GameManager.Scenes.eMainMenu);
 		Host.runFrame(0.1f);
 		Scenes.press("Championship");
-		Host.runFrame(0.1f);
 		Debug.Log("Mode: " + Scenes.get("GameMode").GetComponent<UILabel>().text);
 		Scenes.press("Button_01");
-		Host.runFrame(0.1f);
 		Scenes.press("Button_0101");
-		Host.runFrame(0.1f);
 		Scenes.press("eNext");
 		Scenes.press("Play");
 		race();
@@ -42,9 +39,8 @@ public static class Program {
 	/// </summary>
 	static void race(){
 		Debug.Log("Race in scene " + Application.loadedLevel);
-		Host.runFrame(0.1f);
 		for(int checkPoint = 1; checkPoint <= 3; checkPoint++){
-			Scenes.get("Bike").SendMessage("OnTriggerEnter", Scenes.get("CheckPoint0" + checkPoint).GetComponent<BoxCollider>());
+			Scenes.pass(checkPoint);
 			Debug.Log("  checkpoint " + checkPoint + " passed");
 			for(int second = 0; second < 3 && checkPoint < 3; second++){
 				Host.runFrame(1f);

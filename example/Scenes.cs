@@ -31,9 +31,20 @@ public static class Scenes {
 		return _objects[name];
 	}
 
+	/// <summary>
+	/// Presses and releases a button, then lets a frame run as the player's next one would.
+	/// </summary>
 	public static void press(string name){
 		get(name).SendMessage("OnPress", true);
 		get(name).SendMessage("OnPress", false);
+		Host.runFrame(0.1f);
+	}
+
+	/// <summary>
+	/// Drives the bike into a checkpoint's trigger, as the physics engine would report it.
+	/// </summary>
+	public static void pass(int checkPoint){
+		get("Bike").SendMessage("OnTriggerEnter", get("CheckPoint0" + checkPoint).GetComponent<BoxCollider>());
 	}
 
 	static void add(int buildIndex, string sceneName, System.Action build){

@@ -30,11 +30,6 @@ public abstract class Game {
 		Host.runFrame(0.1f);
 	}
 
-	protected static void press(string name){
-		Scenes.press(name);
-		Host.runFrame(0.1f);
-	}
-
 	protected static T get<T>(string name) where T : Component {
 		return Scenes.get(name).GetComponent<T>();
 	}
@@ -48,9 +43,5 @@ public abstract class Game {
 		manager.setSelectedWorld(world);
 		manager.setSelectedLevel(level);
 		load(manager.getNumScene());
-	}
-
-	protected static void pass(int checkPoint){
-		Scenes.get("Bike").SendMessage("OnTriggerEnter", get<BoxCollider>("CheckPoint0" + checkPoint));
 	}
 }

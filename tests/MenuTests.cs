@@ -59,7 +59,7 @@ public class MenuTests : Game {
 	[Fact]
 	public void gameModeIsKeptAndNamed(){
 		load(1);
-		press("Arcade");
+		Scenes.press("Arcade");
 		Assert.Equal(ButtonGUI.Buttons.eQuickGame, manager.getMode());
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal("Arcade Mode", get<UILabel>("GameMode").text);
@@ -75,22 +75,22 @@ public class MenuTests : Game {
 	[Fact]
 	public void settingsToggleAndControlColoursFollowTheMode(){
 		load(1);
-		press("Settings");
-		press("eOptionVolume");
+		Scenes.press("Settings");
+		Scenes.press("eOptionVolume");
 		Assert.False(manager.getVolume());
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal(2, Scenes.get("eOptionVolume").transform.FindChild("SpriteOff").GetComponent<UISprite>().depth);
-		press("eOptionVibration");
+		Scenes.press("eOptionVibration");
 		Assert.False(manager.getVibration());
 		Assert.Equal(1, Scenes.get("eOptionVibration").transform.FindChild("SpriteOn").GetComponent<UISprite>().depth);
 
-		press("Accelerometer");
+		Scenes.press("Accelerometer");
 		Assert.True(manager.getAccelerometerMode());
 		Assert.Equal(Color.white, get<UIButton>("Accelerometer").defaultColor);
 		Assert.Equal(Color.black, get<UIButton>("GamePad").defaultColor);
-		press("GamePad");
+		Scenes.press("GamePad");
 		Assert.Equal(Color.white, get<UIButton>("GamePad").defaultColor);
-		press("Back");
+		Scenes.press("Back");
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
@@ -100,7 +100,7 @@ public class MenuTests : Game {
 		Assert.False(Scenes.get("Button_01").transform.FindChild("candado").gameObject.activeSelf);
 		Assert.True(Scenes.get("Button_02").transform.FindChild("candado").gameObject.activeSelf);
 		Assert.False(get<BoxCollider>("Button_02").enabled);
-		press("Button_01");
+		Scenes.press("Button_01");
 		Assert.Equal(1, manager.getSelectedWorld());
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.True(shown("WorldLogo01"));
@@ -121,10 +121,10 @@ public class MenuTests : Game {
 		load(3);
 		Assert.False(Scenes.get("Button_0101").transform.FindChild("complete").gameObject.activeSelf);
 
-		press("Button_0102");
+		Scenes.press("Button_0102");
 		Assert.Equal(2, manager.getSelectedLevel());
 		Assert.Equal(5, Application.loadedLevel);
-		press("Play");
+		Scenes.press("Play");
 		Assert.Equal(10, Application.loadedLevel);
 	}
 
@@ -133,7 +133,7 @@ public class MenuTests : Game {
 		PhotonNetwork.ConnectUsingSettings("1.0");
 		manager.setSelectedWorld(1);
 		load(3);
-		press("Button_0101");
+		Scenes.press("Button_0101");
 		Assert.Equal(8, Application.loadedLevel);
 	}
 
@@ -144,11 +144,11 @@ public class MenuTests : Game {
 		Color[] colores = get<CambiarColor>("eNext").colores;
 		int index = System.Array.IndexOf(colores, paint.color);
 		for(int step = 1; step <= 3; step++){
-			press("eNext");
+			Scenes.press("eNext");
 			Assert.Equal(colores[(index + step) % 3], paint.color);
 		}
 		for(int step = 1; step <= 3; step++){
-			press("eBack");
+			Scenes.press("eBack");
 			Assert.Equal(colores[(index + 3 - step) % 3], paint.color);
 		}
 		Assert.Equal(paint.color, manager.getSelectedColor());
@@ -179,12 +179,12 @@ public class MenuTests : Game {
 	[Fact]
 	public void shareOpensTheNetworksPageWithTheText(){
 		load(1);
-		press("Facebook");
+		Scenes.press("Facebook");
 		Assert.Contains("OpenURL https://www.facebook.com/sharer/sharer.php?quote=I%27m%20playing%20to%20Trial%20Racing%202014.", log.ToString());
 		CultureInfo culture = CultureInfo.CurrentUICulture;
 		CultureInfo.CurrentUICulture = new CultureInfo("es-ES");
 		try {
-			press("Twitter");
+			Scenes.press("Twitter");
 		} finally {
 			CultureInfo.CurrentUICulture = culture;
 		}

@@ -6,18 +6,18 @@ public class OnlineTests : Game {
 	[Fact]
 	public void multiplayerConnectsJoinsATypedRoomAndExitDisconnects(){
 		load(1);
-		press("Multiplayer");
+		Scenes.press("Multiplayer");
 		Assert.True(PhotonNetwork.connected);
 		Assert.Equal(6, Application.loadedLevel);
 		Assert.Contains("game version 1.0", log.ToString());
-		press("Browse");
+		Scenes.press("Browse");
 		PhotonNetwork.openRoomAsOtherPlayer("Friends");
 		get<UILabel>("label").text = "Friends";
-		press("Join");
+		Scenes.press("Join");
 		Assert.Equal("Friends", PhotonNetwork.room.name);
 		Assert.True(shown("Boton"));
 		load(6);
-		press("Exit");
+		Scenes.press("Exit");
 		Assert.False(PhotonNetwork.connected);
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -26,13 +26,13 @@ public class OnlineTests : Game {
 	public void onlinePlayShowsThePopupWithoutRoomsElseJoinsOne(){
 		PhotonNetwork.ConnectUsingSettings("1.0");
 		load(6);
-		press("OnlinePlay");
+		Scenes.press("OnlinePlay");
 		Assert.True(shown("Boton"));
 		Assert.Null(PhotonNetwork.room);
-		press("Boton");
+		Scenes.press("Boton");
 		Assert.False(shown("Boton"));
 		PhotonNetwork.openRoomAsOtherPlayer("Open");
-		press("OnlinePlay");
+		Scenes.press("OnlinePlay");
 		Assert.Equal("Open", PhotonNetwork.room.name);
 	}
 
@@ -40,12 +40,12 @@ public class OnlineTests : Game {
 	public void createNamesTheRoomFromTheFieldOrMakesOneUp(){
 		PhotonNetwork.ConnectUsingSettings("1.0");
 		load(7);
-		press("Create");
+		Scenes.press("Create");
 		Assert.Matches("^Room [0-9]+$", PhotonNetwork.room.name);
 		Assert.Equal(2, Application.loadedLevel);
 		load(7);
 		get<UILabel>("label").text = "Mine";
-		press("Create");
+		Scenes.press("Create");
 		Assert.Equal("Mine", PhotonNetwork.room.name);
 	}
 
@@ -56,14 +56,14 @@ public class OnlineTests : Game {
 		startRace(ButtonGUI.Buttons.eChampionship, 1, 1);
 		Host.runFrame(125.1f);
 		Assert.Equal("Time: 02:05", get<UILabel>("Time").text);
-		press("Pause");
+		Scenes.press("Pause");
 		Assert.True(shown("PausePanel"));
 		Assert.Equal(1f, Time.timeScale);
-		press("Retry");
+		Scenes.press("Retry");
 		Assert.True(shown("HUD"));
 		Assert.True(Scenes.get("Bike"));
 
-		pass(3);
+		Scenes.pass(3);
 		Assert.True(shown("OnlinePanel"));
 		Assert.Equal("You Win!", get<UILabel>("Result").text);
 		Assert.Contains("RPC YouLose sent to Others", log.ToString());
@@ -73,7 +73,7 @@ public class OnlineTests : Game {
 		Assert.Equal(finishTime, LevelManager.getPtr().getCurrentTime());
 		Scenes.get("Network").SendMessage("YouLose");
 		Assert.Equal("You Lose!", get<UILabel>("Result").text);
-		press("OnlineToMainMenu");
+		Scenes.press("OnlineToMainMenu");
 		Assert.False(PhotonNetwork.connected);
 	}
 

@@ -7,12 +7,12 @@ public class RaceTests : Game {
 	public void offlineRaceRefillsTheClockAndSavesTheWin(){
 		startRace(ButtonGUI.Buttons.eChampionship, 1, 1);
 		Assert.Same(get<Motorcycle_Controller>("Bike"), LevelManager.getPtr().getMotorCycle());
-		pass(1);
+		Scenes.pass(1);
 		Host.runFrame(5f);
 		Assert.Equal("Time: 00:15", get<UILabel>("Time").text);
-		pass(2);
+		Scenes.pass(2);
 		Host.runFrame(3f);
-		pass(3);
+		Scenes.pass(3);
 		Assert.True(shown("VictoryPanel"));
 		Assert.False(shown("HUD"));
 		Assert.Equal(0f, Time.timeScale);
@@ -21,7 +21,7 @@ public class RaceTests : Game {
 		Assert.Equal(12, manager._raceSuccessChampionshipTime[1]);
 
 		LevelManager finished = LevelManager.getPtr();
-		press("NextLevel");
+		Scenes.press("NextLevel");
 		Assert.Equal(10, Application.loadedLevel);
 		Assert.NotSame(finished, LevelManager.getPtr());
 		Assert.Equal(1f, Time.timeScale);
@@ -30,28 +30,28 @@ public class RaceTests : Game {
 	[Fact]
 	public void pauseResumeRetryFromTheLastCheckpointAndLeave(){
 		startRace(ButtonGUI.Buttons.eChampionship, 1, 1);
-		pass(1);
-		press("Pause");
+		Scenes.pass(1);
+		Scenes.press("Pause");
 		Assert.True(shown("PausePanel"));
 		Assert.False(shown("HUD"));
 		Assert.Equal(0f, Time.timeScale);
-		press("Resume");
+		Scenes.press("Resume");
 		Assert.False(shown("PausePanel"));
 		Assert.Equal(1f, Time.timeScale);
-		pass(2);
+		Scenes.pass(2);
 		float score = LevelManager.getPtr().getCurrentScore();
 		Host.runFrame(5f);
 
-		press("Pause");
-		press("Retry");
+		Scenes.press("Pause");
+		Scenes.press("Retry");
 		Assert.Equal(9, Application.loadedLevel);
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("CheckPoint").Length);
 		Assert.Equal(50f, Scenes.get("Bike").transform.position.x);
 		Assert.Equal(score, LevelManager.getPtr().getCurrentScore());
 		Assert.Equal("Time: 00:15", get<UILabel>("Time").text);
 
-		press("Pause");
-		press("ToMainMenu");
+		Scenes.press("Pause");
+		Scenes.press("ToMainMenu");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.True(LevelManager.getPtr() == null);
 		Assert.Equal(1f, Time.timeScale);
@@ -60,11 +60,11 @@ public class RaceTests : Game {
 	[Fact]
 	public void clockAtZeroShowsTheFallPanelAndContinueRestoresTheCheckpoint(){
 		startRace(ButtonGUI.Buttons.eChampionship, 1, 1);
-		pass(1);
+		Scenes.pass(1);
 		Host.runFrame(20f);
 		Assert.True(shown("FallPanel"));
 		Assert.False(shown("Buttons"));
-		press("ContinueFall");
+		Scenes.press("ContinueFall");
 		Assert.False(shown("FallPanel"));
 		Assert.Equal("Time: 00:19", get<UILabel>("Time").text);
 	}
