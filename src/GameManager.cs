@@ -318,7 +318,7 @@ public class GameManager : MonoBehaviour {
 		_worldUnlocked = PlayerPrefs.GetInt("_worldUnlocked");
 		_bikesUnlocked = PlayerPrefs.GetInt("_bikesUnlocked");
 		_levelUnlocked = PlayerPrefs.GetInt("_levelUnlocked");
-		_volume =  PlayerPrefs.GetInt("_volume") == 0 ? false : true;
+		setVolume(PlayerPrefs.GetInt("_volume") == 0 ? false : true);
 		_vibration =  PlayerPrefs.GetInt("_vibration") == 0 ? false : true;
 		// One slot per race plus slot 0, so races are addressed 1..numWorlds*levelsPerWorld
 		// directly.
@@ -367,7 +367,7 @@ public class GameManager : MonoBehaviour {
 		_worldUnlocked = 1;
 		_bikesUnlocked = 1;
 		_levelUnlocked = 1;
-		_volume = true;
+		setVolume(true);
 		_vibration = true;
 		
 		//resetSaveData arcade mode and race Championship mode
@@ -398,6 +398,7 @@ public class GameManager : MonoBehaviour {
 		case Scenes.eNone:
 		case Scenes.eMainMenu:
 			audio.Play();
+			audio.volume = 1;
 			break;
 
 		case Scenes.eSelectWorld:

@@ -188,7 +188,8 @@ public class LevelManager : MonoBehaviour {
 			{
 				_currentScore += _currentTime;
 				if(!PhotonNetwork.connected)
-					_currentTime = cpTimes[_cpIndex++];
+					_currentTime = cpTimes[_cpIndex];
+				_cpIndex++;
 			}
 		}
 		_timeInCheckPoint = _currentTime;

@@ -8,12 +8,17 @@ public class MenuTests : Game {
 	public void firstRunStartsAtWorldOneAndSavedProgressIsReadBack(){
 		Assert.Equal(1, manager.getWorld());
 		Assert.True(manager.getVolume() && manager.getVibration());
+		Assert.Equal(1f, AudioListener.volume);
 		manager._worldUnlocked = 3;
 		manager.setVibration(false);
+		manager.setVolume(false);
 		manager.saveData();
+		// A restarted game's listener starts at full volume.
+		AudioListener.volume = 1;
 		load(0);
 		Assert.Equal(3, manager.getWorld());
 		Assert.False(manager.getVibration());
+		Assert.Equal(0f, AudioListener.volume);
 	}
 
 	[Fact]
