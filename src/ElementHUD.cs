@@ -161,14 +161,13 @@ public class ElementHUD : MonoBehaviour {
 				// pause.
 				Time.timeScale = 1f;
 
-				// The Photon session is closed before the menu loads; both branches load scene
-				// index 1.
+				// The Photon session is closed before the menu loads; both branches load the main
+				// menu.
 				if(PhotonNetwork.connected){
 					PhotonNetwork.Disconnect();
-					//CALCULA QUE ESTE LEVEL CORRESPONDE AL MAIN
-					Application.LoadLevel(1);
+					Application.LoadLevel((int)GameManager.Scenes.eMainMenu);
 				}else{
-					Application.LoadLevel(1);
+					Application.LoadLevel((int)GameManager.Scenes.eMainMenu);
 				}
 			break;
 			case ElementHud.eNextLevel:
