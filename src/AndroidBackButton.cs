@@ -38,7 +38,7 @@ public class AndroidBackButton : MonoBehaviour
 			
 			default:
 				// Going back to any scene before eMultiplayer leaves the Photon session.
-				if((int)_indiceDeEscenaAIr < (int)GameManager.Scenes.eMultiplayer && PhotonNetwork.connected)
+				if(_indiceDeEscenaAIr < GameManager.Scenes.eMultiplayer && PhotonNetwork.connected)
 				{
 					PhotonNetwork.Disconnect();
 				}
