@@ -17,7 +17,7 @@ public class CambiarColor : MonoBehaviour
     /// <summary>
     /// Static, so every button shares and steps one index.
     /// </summary>
-    private static int color = 0;
+    private static int colorIndex = 0;
 
     private void Start()
     {
@@ -34,21 +34,21 @@ public class CambiarColor : MonoBehaviour
 
         if (this.tipo == CambiarColor.Tipo.eBack)
         {
-            CambiarColor.color--;
+            CambiarColor.colorIndex--;
         }
         else
         {
-            CambiarColor.color++;
+            CambiarColor.colorIndex++;
         }
 
         // Wraps by this button's own array length: back from 0 with five colours gives 4.
-        if (CambiarColor.color < 0)
+        if (CambiarColor.colorIndex < 0)
         {
-            CambiarColor.color = this.colores.Length - 1;
+            CambiarColor.colorIndex = this.colores.Length - 1;
         }
-        else if (CambiarColor.color >= this.colores.Length)
+        else if (CambiarColor.colorIndex >= this.colores.Length)
         {
-            CambiarColor.color = 0;
+            CambiarColor.colorIndex = 0;
         }
 
         this.SetColor();
@@ -56,7 +56,7 @@ public class CambiarColor : MonoBehaviour
 
     private void SetColor()
     {
-        Color color = this.colores[CambiarColor.color];
+        Color color = this.colores[CambiarColor.colorIndex];
 
         this.target.renderer.material.color = color;
 
