@@ -7,18 +7,18 @@ public class Skin : MonoBehaviour {
 	
 	void Start () {
 		//obtenemos la escena seleccionada
-		int _auxIndex = GameManager.getPtr().getSelectedWorld() - 1; //la escena va de 1 a n por usar un index de a un listado lo restamos en base 0 
+		int worldIndex = GameManager.getPtr().getSelectedWorld() - 1; //la escena va de 1 a n por usar un index de a un listado lo restamos en base 0 
 		
 		//acomodamos la posicion del skin en caso de ser necesario
 		if( _fixedPosition != null && _fixedPosition.Length > 0 ){
 			// Both arrays use the world minus one, so world 3 reads entry 2; each non-empty array
 			// needs one entry per world.
-			transform.position = _fixedPosition[ _auxIndex ];
+			transform.position = _fixedPosition[ worldIndex ];
 		}
 		
 		//tenemos una lista de elemtnos? mostramos el acorde a la escena
 		if( _list != null && _list.Length > 0 ){
-			renderer.material.mainTexture = _list[ _auxIndex ];
+			renderer.material.mainTexture = _list[ worldIndex ];
 		}
 		
 	}
