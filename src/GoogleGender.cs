@@ -1,7 +1,7 @@
 /// <summary>
 /// Values count downward, so an unset value is Female, not Unknown.
 /// </summary>
-public enum GoogleGenger { 
+public enum GoogleGender { 
 	
 	Unknown = 2,
 	
