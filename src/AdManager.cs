@@ -2,7 +2,7 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Shows AdMob interstitials; scripts reach it through Singletone.
+/// Shows AdMob interstitials; scripts reach it through Singleton.
 /// </summary>
 public class AdManager : MonoBehaviour {
 

@@ -14,13 +14,13 @@ public class showintersticial : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (start) {
-			Singletone<AdManager>.instance.mostrar_interstitial();
+			Singleton<AdManager>.instance.mostrar_interstitial();
 		}
 	}
 	void OnLevelWasLoaded(){
-		Singletone<AdManager>.instance.mostrar_interstitial();
+		Singleton<AdManager>.instance.mostrar_interstitial();
 	}
 	void OnEnable(){
-		Singletone<AdManager>.instance.mostrar_interstitial();
+		Singleton<AdManager>.instance.mostrar_interstitial();
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Gives one live T, made on first use on its own object that is kept across scene loads.
 /// </summary>
-public class Singletone<T> where T : MonoBehaviour, new() {
+public class Singleton<T> where T : MonoBehaviour, new() {
 
 	private static T _instance;
 
